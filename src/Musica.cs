@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class Musica : MonoBehaviour
+{
+    // Start - Audio
+    void Start()
+    {
+        
+    }
+
+    // Update - Audio
+    void Update()
+    {
+        
+    }
+}
