@@ -186,13 +186,13 @@ public class Final : MonoBehaviour
                 nivelpass = "Nivel2";
                 if(DbManager.LoggedIn){
                     CompletouNivel();
-                }else if(PlayerPrefs.HasKey("Lv1"))
+                }else if(PlayerPrefs.HasKey("Lv2"))
                 {
-                    PlayerPrefs.DeleteKey("Lv1");
-                    PlayerPrefs.SetInt("Lv1", certas2);
+                    PlayerPrefs.DeleteKey("Lv2");
+                    PlayerPrefs.SetInt("Lv2", certas2);
                 }else
                 {
-                    PlayerPrefs.SetInt("Lv1", certas2);
+                    PlayerPrefs.SetInt("Lv2", certas2);
                 } 
             }
             
@@ -202,13 +202,13 @@ public class Final : MonoBehaviour
                 nivelpass = "Nivel3";
                 if(DbManager.LoggedIn){
                     CompletouNivel();
-                }else if(PlayerPrefs.HasKey("Lv1"))
+                }else if(PlayerPrefs.HasKey("Lv3"))
                 {
-                    PlayerPrefs.DeleteKey("Lv1");
-                    PlayerPrefs.SetInt("Lv1", certas2);
+                    PlayerPrefs.DeleteKey("Lv3");
+                    PlayerPrefs.SetInt("Lv3", certas2);
                 }else
                 {
-                    PlayerPrefs.SetInt("Lv1", certas2);
+                    PlayerPrefs.SetInt("Lv3", certas2);
                 } 
             }
 
@@ -218,13 +218,13 @@ public class Final : MonoBehaviour
                 nivelpass = "Nivel4";
                 if(DbManager.LoggedIn){
                     CompletouNivel();
-                }else if(PlayerPrefs.HasKey("Lv1"))
+                }else if(PlayerPrefs.HasKey("Lv4"))
                 {
-                    PlayerPrefs.DeleteKey("Lv1");
-                    PlayerPrefs.SetInt("Lv1", certas2);
+                    PlayerPrefs.DeleteKey("Lv4");
+                    PlayerPrefs.SetInt("Lv4", certas2);
                 }else
                 {
-                    PlayerPrefs.SetInt("Lv1", certas2);
+                    PlayerPrefs.SetInt("Lv4", certas2);
                 } 
             }
 
@@ -234,13 +234,13 @@ public class Final : MonoBehaviour
                 nivelpass = "Nivel5";
                 if(DbManager.LoggedIn){
                     CompletouNivel();
-                }else if(PlayerPrefs.HasKey("Lv1"))
+                }else if(PlayerPrefs.HasKey("Lv5"))
                 {
-                    PlayerPrefs.DeleteKey("Lv1");
-                    PlayerPrefs.SetInt("Lv1", certas2);
+                    PlayerPrefs.DeleteKey("Lv5");
+                    PlayerPrefs.SetInt("Lv5", certas2);
                 }else
                 {
-                    PlayerPrefs.SetInt("Lv1", certas2);
+                    PlayerPrefs.SetInt("Lv5", certas2);
                 } 
             }
 

@@ -70,6 +70,7 @@ public class Option : MonoBehaviour
     public void SetMusica(float volume1)
     {
         musica.GetComponent<AudioSource>().volume = volume1;
+        PlayerPrefs.SetFloat("MusicVolume", volume1);
     }
 
 
@@ -77,6 +78,7 @@ public class Option : MonoBehaviour
     public void SetSons(float som1)
     {
         som.GetComponent<AudioSource>().volume = som1;
+        PlayerPrefs.SetFloat("SFXVolume", som1);
     }
 
 

@@ -7,12 +7,11 @@ namespace ValneTix.ModernMenu {
     public class CheckMusicVolume : MonoBehaviour
     {
         public void Start() {
-            // GetFloat returns 0 when the key has never been saved, so music starts silent until a
-            // volume is stored.
-            this.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("MusicVolume");// Update Volume when script first init, for when moving between scenes.
+            // A volume never saved reads as full volume.
+            this.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("MusicVolume", 1);// Update Volume when script first init, for when moving between scenes.
         }
         public void UpdateVolume() {
-            this.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("MusicVolume"); // Update Volume when option list has been changed
+            this.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("MusicVolume", 1); // Update Volume when option list has been changed
         }
     }
 }

@@ -7,12 +7,12 @@ namespace ValneTix.ModernMenu {
     public class CheckSFXVolume : MonoBehaviour
     {
         public void Start() {
-            // Like the music key, a missing "SFXVolume" key reads as 0, which mutes the effects.
-            this.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("SFXVolume"); // Update Volume when script first init, for when moving between scenes.
-            Debug.Log(PlayerPrefs.GetFloat("SFXVolume"));
+            // Like the music key, a missing "SFXVolume" key reads as full volume.
+            this.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("SFXVolume", 1); // Update Volume when script first init, for when moving between scenes.
+            Debug.Log(PlayerPrefs.GetFloat("SFXVolume", 1));
         }
         public void UpdateVolume() {
-            this.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("SFXVolume"); // Update Volume when option list has been changed
+            this.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("SFXVolume", 1); // Update Volume when option list has been changed
         }
     }
 }
