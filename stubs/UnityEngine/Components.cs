@@ -1,7 +1,5 @@
 // Stand-in for the Unity engine: physics, sound, animation, camera and rendering, plainly, written from what src/ calls.
 using System.Collections.Generic;
-using System.Linq;
-using Unity;
 
 namespace UnityEngine
 {
@@ -104,7 +102,7 @@ namespace UnityEngine
     {
         public static Camera main
         {
-            get { return Host.objects.Where(o => !o.Dead && o.activeSelf && o.CompareTag("MainCamera")).Select(o => o.GetComponent<Camera>()).FirstOrDefault(c => c != null); }
+            get { return GameObject.FindWithTag("MainCamera")?.GetComponent<Camera>(); }
         }
     }
 
