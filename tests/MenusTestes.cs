@@ -111,11 +111,16 @@ public class MenusTestes : Cena
     public void TabPassaOFocoAoCampoSeguinteESemEleOScriptSaiDeCena()
     {
         TabBetweenInputField nome = Novo<TabBetweenInputField>();
-        nome.nextField = Novo<TMP_InputField>();
+        TabBetweenInputField pass = Novo<TabBetweenInputField>();
+        nome.nextField = pass.GetComponent<TMP_InputField>();
+        pass.nextField = nome.GetComponent<TMP_InputField>();
         TabBetweenInputField sozinho = Novo<TabBetweenInputField>();
-        nome.GetComponent<TMP_InputField>().ActivateInputField();
+        pass.nextField.ActivateInputField();
+        Host.Frame();
         Tecla(KeyCode.Tab);
         Assert.True(nome.nextField.isFocused);
+        Tecla(KeyCode.Tab);
+        Assert.True(pass.nextField.isFocused);
         Assert.True(sozinho == null);
         Assert.NotNull(sozinho.gameObject.GetComponent<TMP_InputField>());
     }

@@ -82,6 +82,7 @@ namespace Unity
                 objects.ForEach(o => o.components.RemoveAll(c => c.destroyed));
                 lastKeys.Clear();
                 lastKeys.UnionWith(keys);
+                TMPro.TMP_InputField.focused = TMPro.TMP_InputField.activated;
             }
         }
 

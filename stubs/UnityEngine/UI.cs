@@ -34,14 +34,16 @@ namespace TMPro
 
     public class TMP_InputField : Behaviour
     {
-        static TMP_InputField focused;
+        // The field last activated; the host focuses it at the end of the frame, as the engine does.
+        internal static TMP_InputField activated;
+        internal static TMP_InputField focused;
         public string text = "";
 
         public bool isFocused { get { return focused == this; } }
 
         public void ActivateInputField()
         {
-            focused = this;
+            activated = this;
         }
     }
 
