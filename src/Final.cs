@@ -4,6 +4,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using System;
+using System.Linq;
 using TMPro;
 
 public class Final : MonoBehaviour
@@ -67,15 +68,15 @@ public class Final : MonoBehaviour
         WWW www = new WWW("http://localhost/pap/completarnivel.php", form);
         yield return www;
 
-        if(www.text[0] == '0')
+        if(!string.IsNullOrEmpty(www.text) && www.text[0] == '0')
         {
             Debug.Log("Correu bem");
         }else
         {
             Debug.Log("Algo correu mal");
             Debug.Log("Char erro 0: " + www.text.Split('\t')[0]);
-            Debug.Log("Char erro 1: " + www.text.Split('\t')[1]);
-            Debug.Log("Char erro 2: " + www.text.Split('\t')[2]);
+            Debug.Log("Char erro 1: " + www.text.Split('\t').ElementAtOrDefault(1));
+            Debug.Log("Char erro 2: " + www.text.Split('\t').ElementAtOrDefault(2));
         }
     }
 
@@ -84,7 +85,7 @@ public class Final : MonoBehaviour
         form.AddField("nome", DbManager.username);
         WWW www = new WWW("http://localhost/pap/VerNivelXP.php", form);
         yield return www;
-        if(www.text[0] == '0'){
+        if(!string.IsNullOrEmpty(www.text) && www.text[0] == '0'){
 
             
             DbManager.nivel = int.Parse(www.text.Split('\t')[1]);
@@ -95,8 +96,8 @@ public class Final : MonoBehaviour
         }else{
             Debug.Log("Erro: falhou a selecionar o nivel e o xp");
             Debug.Log("Char 0: " + www.text.Split('\t')[0]);
-            Debug.Log("Char 1: " + www.text.Split('\t')[1]);
-            Debug.Log("Char 2: " + www.text.Split('\t')[2]);
+            Debug.Log("Char 1: " + www.text.Split('\t').ElementAtOrDefault(1));
+            Debug.Log("Char 2: " + www.text.Split('\t').ElementAtOrDefault(2));
         }
     }
     IEnumerator experiencia(){

@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
@@ -37,7 +38,7 @@ public class FinalPares : MonoBehaviour
         form.AddField("nome", DbManager.username);
         WWW www = new WWW("http://localhost/pap/VerNivelXP.php", form);
         yield return www;
-        if(www.text[0] == '0'){
+        if(!string.IsNullOrEmpty(www.text) && www.text[0] == '0'){
 
             
             DbManager.nivel = int.Parse(www.text.Split('\t')[1]);
@@ -48,8 +49,8 @@ public class FinalPares : MonoBehaviour
         }else{
             Debug.Log("Erro: falhou a selecionar o nivel e o xp");
             Debug.Log("Char 0: " + www.text.Split('\t')[0]);
-            Debug.Log("Char 1: " + www.text.Split('\t')[1]);
-            Debug.Log("Char 2: " + www.text.Split('\t')[2]);
+            Debug.Log("Char 1: " + www.text.Split('\t').ElementAtOrDefault(1));
+            Debug.Log("Char 2: " + www.text.Split('\t').ElementAtOrDefault(2));
         }
     }
 

@@ -17,6 +17,7 @@ public class MainMenu : MonoBehaviour
         contar++;
         //Fechar as opções
         Option.SetActive(false);
+        contar1 = 0;
 
         //Jogar o primeiro.
         jogarPanel.SetActive(true);
@@ -53,6 +54,7 @@ public class MainMenu : MonoBehaviour
 
         //Para atras
         jogarPanel.SetActive(false);
+        contar = 0;
         //Caso premido 2 vezes, dps de premido 1x
         Option.SetActive(true);
 

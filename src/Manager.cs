@@ -48,6 +48,7 @@ public class Manager : MonoBehaviour
     {
         Menu.SetActive(false);
         Time.timeScale = 1;
+        contar = 0;
     }
 
     public void MenuVoltar()

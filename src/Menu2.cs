@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using TMPro;
@@ -91,7 +92,7 @@ public class Menu2 : MonoBehaviour
         WWW www = new WWW("http://localhost/pap/VerNivelXP.php", form);
         yield return www;
 
-        if(www.text[0] == '0')
+        if(!string.IsNullOrEmpty(www.text) && www.text[0] == '0')
         {
             DbManager.nivel = int.Parse(www.text.Split('\t')[1]);
             DbManager.xp = int.Parse(www.text.Split('\t')[2]);
@@ -110,8 +111,8 @@ public class Menu2 : MonoBehaviour
             //Responsavel pelo debug caso falhar no Backend
             Debug.Log("Erro: falhou a selecionar o nivel e o xp");
             Debug.Log("Char 0: " + www.text.Split('\t')[0]);
-            Debug.Log("Char 1: " + www.text.Split('\t')[1]);
-            Debug.Log("Char 2: " + www.text.Split('\t')[2]);
+            Debug.Log("Char 1: " + www.text.Split('\t').ElementAtOrDefault(1));
+            Debug.Log("Char 2: " + www.text.Split('\t').ElementAtOrDefault(2));
         }
     }
 

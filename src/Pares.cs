@@ -15,6 +15,7 @@ public class Pares : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
+        clickbolas.itens = 0;
         for(int t=0; t<14; t++)
         {
         

@@ -53,7 +53,7 @@ public class TesteSelect : MonoBehaviour
         yield return www;
 
         // Caso hajam jogadores suficientes ou se esta certo os caminhos
-        if (www.text[0] == '0')
+        if (!string.IsNullOrEmpty(www.text) && www.text[0] == '0')
         {
             nome1.text = (www.text.Split('\t')[1]);
             nivel1.text = (www.text.Split('\t')[2]);

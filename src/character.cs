@@ -38,10 +38,15 @@ public class character : MonoBehaviour
         transform.Rotate(0f, rotacionar , 0f);
 
         // Aqui é a animação para enquanto anda
-        if (control.isGrounded && moveDir.z != 0)
+        if (control.isGrounded && Input.GetAxis("Vertical") != 0)
         {
             anim.SetBool("parado", false);
             anim.SetBool("a", true);
+        }
+        else
+        {
+            anim.SetBool("parado", true);
+            anim.SetBool("a", false);
         }
     }
 

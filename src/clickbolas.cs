@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 public class clickbolas : MonoBehaviour
 {
     // Start is called before the first frame update
-    public int itens;
+    public static int itens;
     public Text txt;
     bool mousedentrodoobjeto;
     void Start()

@@ -74,11 +74,9 @@ public class genera : MonoBehaviour
 
     {
         Vector3 generateposicao3 = new Vector3(Random.Range(-1.5F,1.5F),0.29F, Random.Range(-150F,110F));
-        monstro.transform.position = generateposicao3;
-        Instantiate(monstro, monstro.transform.position, Quaternion.identity);
+        Instantiate(monstro, generateposicao3, Quaternion.identity);
         Vector3 generateposicao4 = new Vector3(Random.Range(-1.5F,1.5F),0.29F, Random.Range(-150F,110F));
-        mumia.transform.position = generateposicao4;
-        Instantiate(mumia, mumia.transform.position, Quaternion.identity);
+        Instantiate(mumia, generateposicao4, Quaternion.identity);
     }
     
     for(int f =  0; f <= 7; f++) // esta função gera a mesma coisa do que "for" inicialmente

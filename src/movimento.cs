@@ -46,7 +46,7 @@ public class movimento : MonoBehaviour
         if(Input.GetKeyUp(KeyCode.W))
         {
             _andar = false;
-            _parado = true;
+            _parado = !_correr;
         }
 
         if(Input.GetKey(KeyCode.Space))
@@ -58,7 +58,7 @@ public class movimento : MonoBehaviour
         if(Input.GetKeyUp(KeyCode.Space))
         {
             _saltar = false;
-           _parado = true;  
+           _parado = !_correr && !_andar;  
         }
 
         _animator.SetBool("parado", _parado);

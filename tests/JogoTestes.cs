@@ -214,6 +214,9 @@ public class JogoTestes : Cena
         Host.Frame(2);
         Assert.True(par == null && impar == null && passou != null);
         Assert.Equal("Pares:1", texto.text);
+        Host.Send(passou.gameObject, "OnMouseEnter");
+        Host.Frame();
+        Assert.Equal("Pares:2", texto.text);
 
         copia clicada = Novo<copia>("impar");
         clicada.txt = texto;
@@ -250,6 +253,14 @@ public class JogoTestes : Cena
         Host.Frame(60);
         Assert.Equal(1f, boneco.transform.forward.x, 2);
         Assert.True(boneco.transform.position.y < -1);
+        boneco.control.isGrounded = true;
+        boneco.transform.rotation = Quaternion.Euler(0, 90, 0);
+        Host.axes["Vertical"] = 1;
+        Host.Frame();
+        Assert.Equal((true, false), (boneco.anim.values["a"], boneco.anim.values["parado"]));
+        Host.axes["Vertical"] = 0;
+        Host.Frame();
+        Assert.Equal((false, true), (boneco.anim.values["a"], boneco.anim.values["parado"]));
 
         movimento andar = Novo<movimento>();
         Animator animador = andar.gameObject.AddComponent<Animator>();

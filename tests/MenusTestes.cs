@@ -20,7 +20,9 @@ public class MenusTestes : Cena
         menu.Jogar();
         Assert.True(menu.jogarPanel.activeSelf && !menu.Option.activeSelf);
         menu.OptionMenu();
-        Assert.False(menu.jogarPanel.activeSelf || menu.Option.activeSelf);
+        Assert.True(!menu.jogarPanel.activeSelf && menu.Option.activeSelf);
+        menu.Jogar();
+        Assert.True(menu.jogarPanel.activeSelf && !menu.Option.activeSelf);
         menu.Jogar();
         Assert.False(menu.jogarPanel.activeSelf);
         menu.ClickX();
