@@ -101,7 +101,6 @@ public class MovementInput : MonoBehaviour
         //Axis para o input
         InputX = Input.GetAxis("Horizontal");
         InputZ = Input.GetAxis("Vertical");
-        var camera = Camera.main;
         
 
         //Direção da camara
@@ -134,9 +133,7 @@ public class MovementInput : MonoBehaviour
     }
     public void RotateToCamera(Transform t)
     {
-        var camera = Camera.main;
         var forward = cam.transform.forward;
-        var right = cam.transform.right;
 
         desiredMoveDirection = forward;
 
