@@ -51,7 +51,7 @@ public class movimentoCubo : MonoBehaviour
             // next step, so the cube only creeps while the key is held.
             if (Input.GetKey("down") || Input.GetKey(KeyCode.S))
             {
-                player.velocity = new Vector3(0, 0, 0);
+                player.velocity = Vector3.zero;
             }
         }
 
@@ -62,7 +62,7 @@ public class movimentoCubo : MonoBehaviour
 
             if (Input.GetKey("down") || Input.GetKey(KeyCode.S))
             {
-                player.velocity = new Vector3(0, 0, 0);
+                player.velocity = Vector3.zero;
             }
         }
 
