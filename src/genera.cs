@@ -43,8 +43,8 @@ public class genera : MonoBehaviour
             Debug.Log("random impar");
         } 
         
-        int pares =  Random.Range(11,20);
-        b = Resources.Load(pares.ToString()) as Material;
+        int numeroCubo =  Random.Range(11,20);
+        b = Resources.Load(numeroCubo.ToString()) as Material;
         
         GameObject cubo = GameObject.CreatePrimitive(PrimitiveType.Cube);
         
@@ -57,7 +57,7 @@ public class genera : MonoBehaviour
         
 
 
-        if (pares%2 == 0)
+        if (numeroCubo%2 == 0)
         {
             cubo.tag = "par";
             Debug.Log("random par");
