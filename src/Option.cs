@@ -32,7 +32,7 @@ public class Option : MonoBehaviour
         List<string> opcoes = new List<string>();
 
         //Resolução atual visto por numeros 0 , 1 , 2...
-        int resolucoesAtuais = 0;
+        int resolucaoAtual = 0;
         for (int i = 0; i < resolucoes.Length; i++)
         {
             //String para definir a resolução que deve aparecer assim exmp: 1920 x 1080
@@ -45,12 +45,12 @@ public class Option : MonoBehaviour
              {
                 if(resolucoes[i].height == Screen.currentResolution.height)
                 {
-                    resolucoesAtuais = i;
+                    resolucaoAtual = i;
                 }
              }
         }
         resol.AddOptions(opcoes);
-        resol.value = resolucoesAtuais;
+        resol.value = resolucaoAtual;
         resol.RefreshShownValue();
     }
 
